@@ -68,6 +68,8 @@ public class PlayerData : MonoBehaviour
     public void UpdateUI()
     {
         float xpFilledAmount = Preference.PlayerXP;
+        LevelNumText.text = Preference.PlayerLevel.ToString();
+        xpFillImage.fillAmount = xpFilledAmount / targetXP;
 
         LifeNumText.text = Preference.LifeCounter.ToString();
         MusicNotesText.text = Preference.MusicNotes.ToString();
