@@ -26,6 +26,7 @@ namespace PianoJumpGame
         {
             instance = this;
             currentScore = 0;
+            SoundManager.currentMusicNumber = GameObject.FindGameObjectWithTag("MusicDatabase").GetComponent<MusicDataBase>().currentMusicNumSelected;
 
             // instance is set here in Start, not Awake, so scripts that read GameManager.instance
             // in their own Start may run before it is set.
@@ -46,6 +47,8 @@ namespace PianoJumpGame
         public void AddScore()
         {
             currentScore++;
+            if (currentScore > Preference.HighScore)
+                Preference.HighScore = currentScore;
             UpdateUI();
         }
 
@@ -72,14 +75,17 @@ namespace PianoJumpGame
         {
             GameplayPanel.SetActive(false);
             GameOverPanel.SetActive(true);
+            goHighScoreText.text = Preference.HighScore.ToString();
         }
 
         public void LeaderboardButtonPressed()
         {
+            IntegrationManager.instance.ShowLeaderboard();
         }
 
         public void ShareButton()
         {
+            IntegrationManager.instance.ShareButton();
         }
 
         public void ReloadLevel()
