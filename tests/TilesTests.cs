@@ -79,5 +79,130 @@ namespace Tests
             var panned = s.Look().Where(t => t.Name == missed.Name && t.X == missed.X && t.Untapped).OrderBy(t => t.Y).First();
             Assert.InRange(panned.Y, 620, 660);
         }
+    
+        [Fact]
+        public void BigTileHeldInTurnScoresEachSegmentAndTheNextBigTileStaysInTurn()
+        {
+            using var s = new Session("tiles", seed: 6);
+            s.Do("wait 2.1");
+            Player.PlayNext(s);
+            var big = Player.LowestBlack(s);
+            Assert.Equal("BigTile", big.Name);
+            var printed = s.Do($"press {big.X} {big.Y - 320}");
+            Assert.Contains("text ScoreText: 2", printed);
+            Assert.Contains("sound", printed);
+            var marker = s.Look().Single(t => t.Name == "Marker");
+            Assert.Equal((big.X, big.Y - 320), (marker.X, marker.Y));
+            printed = s.Do($"move {big.X} {big.Y}");
+            Assert.Contains("text ScoreText: 3", printed);
+            Assert.Contains("sound", printed);
+            s.Do("wait 0.3");
+            Assert.True(s.Look().Single(t => t.Name == "BigTile").Alpha < 0.8f);
+            var top = s.Look().Single(t => t.Name == "BigTile").Y + 320;
+            Assert.Contains("text ScoreText: 4", s.Do($"move {big.X} {top}"));
+            Assert.DoesNotContain(s.Look(), t => t.Name == "Marker");
+            s.Do("release");
+            Assert.DoesNotContain("ScoreText", s.Do($"press {big.X} {top}", "release"));
+
+            int score = 4;
+            var next = Player.PlayUntilBigTile(s, ref score);
+            Assert.Equal(13, score);
+            printed = s.Do($"press {next.X} {next.Y - 320}", "release");
+            Assert.Contains("text ScoreText: 14", printed);
+            Assert.DoesNotContain("WrongTap", printed);
+        }
+
+        [Fact]
+        public void BigTileHeldOutOfTurnEndsTheRun()
+        {
+            using var s = new Session("tiles", seed: 4);
+            s.Do("wait 2.1");
+            var big = s.Look().Single(t => t.Name == "BigTile");
+            var printed = s.Do($"press {big.X} {big.Y}");
+            Assert.Contains("sound WrongTap", printed);
+            Assert.DoesNotContain("ScoreText", printed);
+            Assert.Contains("shown GameOverPanel", s.Do("release", "wait 2.1"));
+        }
+
+        [Fact]
+        public void CollectibleTileSendsAParticleToTheCounterAndAddsANote()
+        {
+            using var s = new Session("tiles", seed: 8);
+            s.Do("wait 2.1");
+            var collectible = s.Look().Single(t => t.Name == "Collectible");
+            var printed = s.Do($"tap {collectible.X} {collectible.Y}");
+            Assert.Contains("text MusicNotesText: 11", printed);
+            Assert.DoesNotContain("WrongTap", printed);
+            var particle = s.Look().Single(t => t.Name == "Particle(Clone)");
+            s.Do("wait 0.1");
+            Assert.True(s.Look().Single(t => t.Name == "Particle(Clone)").X < particle.X);
+            Assert.Contains("text NotesCounterText: 11", s.Do("wait 1"));
+            Assert.DoesNotContain(s.Look(), t => t.Name == "Particle(Clone)");
+            Assert.DoesNotContain("MusicNotesText", s.Do($"tap {collectible.X} {collectible.Y}"));
+        }
+
+        [Fact]
+        public void MusicStatusOneSilencesNotesAndButtons()
+        {
+            using var s = new Session("tiles", prefs: "{\"MusicStatus\":\"1\"}");
+            s.Do("wait 2.1");
+            var printed = Player.PlayNext(s) + s.Do("click GameManager OpenShopPanel LifeShopPanel");
+            Assert.Contains("text ScoreText: 1", printed);
+            Assert.Contains("shown LifeShopPanel", printed);
+            Assert.DoesNotContain("sound", printed);
+        }
+
+        [Fact]
+        public void EscapeAndHomeOpenSceneZeroReloadCostsALifeAndExitQuits()
+        {
+            using (var s = new Session("tiles"))
+                Assert.Contains("scene 0 Home", s.Do("wait 2.1", "key Escape"));
+            using (var s = new Session("tiles"))
+            {
+                var printed = s.Do("wait 2.1", "click GameManager HomeButton");
+                Assert.Contains("sound ButtonClick", printed);
+                Assert.Contains("shown LoadingPanel", printed);
+                Assert.Contains("scene 0 Home", printed);
+            }
+            using (var s = new Session("tiles"))
+            {
+                var printed = s.Do("wait 2.1", "click GameManager ReloadButton");
+                Assert.Contains("text LifeNumText: 24", printed);
+                Assert.Contains("scene 1 Tiles", printed);
+                Assert.Equal(24, Preference.LifeCounter);
+            }
+            using (var s = new Session("tiles"))
+            {
+                Assert.Contains("quit", s.Do("wait 2.1", "click GameManager ExitButton"));
+                Assert.True(s.Ended);
+            }
+        }
+
+        [Fact]
+        public void ShareStartsThePhonesShareIntentWithTheBestScore()
+        {
+            using var s = new Session("tiles");
+            s.Do("wait 2.1");
+            Player.PlayNext(s);
+            Player.PlayNext(s);
+            var white = s.Look().OrderBy(t => t.Y).First(t => t.Name == "White");
+            s.Do($"tap {white.X} {white.Y}", "wait 2.1");
+            var printed = s.Do("click GameManager ShareButton");
+            Assert.Contains("intent action android.intent.action.SEND", printed);
+            Assert.Contains("scored just 2 ", printed);
+        }
+    
+        [Fact]
+        public void OldBlocksAreRecycledOnTopAndPlayGoesOnPastTheFirstBatch()
+        {
+            using var s = new Session("tiles");
+            s.Do("wait 2.1");
+            var printed = "";
+            while (!printed.Contains("text ScoreText: 460"))
+            {
+                printed = Player.PlayNext(s);
+                Assert.DoesNotContain("GameOver", printed);
+            }
+        }
     }
 }
