@@ -191,7 +191,7 @@ namespace Host
         {
             var camera = MainCamera(ScreenHalf, 0);
             camera.gameObject.AddComponent<CameraFollow>();
-            var target = Obj("CollectibleTarget", camera.transform, -2.4f, ScreenHalf - 0.5f);
+            var target = Obj("CollectibleTarget", camera.transform);
             target.transform.localPosition = new Vector3(-2.4f, ScreenHalf - 0.5f, 10);
 
             var canvas = Canvas();
@@ -248,7 +248,8 @@ namespace Host
 
         static void Jump()
         {
-            Obj("ThemeManager").AddComponent<PianoJumpGame.ThemeManager>().themeColor = new[] { new Color(0.4f, 0.8f, 1, 1) };
+            var theme = new Color(0.4f, 0.8f, 1, 1);
+            Obj("ThemeManager").AddComponent<PianoJumpGame.ThemeManager>().themeColor = new[] { theme };
             var camera = MainCamera(5, 3.5f);
             var cameraFollow = camera.gameObject.AddComponent<PianoJumpGame.CameraFollow>();
             cameraFollow.cameraSpeed = 1;
@@ -266,7 +267,7 @@ namespace Host
             Engine.Prefab(ledgePrefab);
             var poolObject = Obj("LedgePool");
             poolObject.AddComponent<PianoJumpGame.ScriptPool>().pool.Add(new PianoJumpGame.PooledObjects { gameObj = ledgePrefab, amount = 10 });
-            var startLedge = SpriteObj("Ledge", poolObject.transform, -1.1f, 0, 1.6f, 0.3f, new Color(0.4f, 0.8f, 1, 1));
+            var startLedge = SpriteObj("Ledge", poolObject.transform, -1.1f, 0, 1.6f, 0.3f, theme);
             startLedge.AddComponent<LedgeScript>();
             Obj("LedgeSpawner").AddComponent<LedgeSpawner>().ledgePrefab = ledgePrefab;
 
