@@ -85,8 +85,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") =>
             values.TryGetValue(key, out var v) ? v : defaultValue;
 
-        public static void SetString(string key, string value) => Set(key, value);
-
         static void Set(string key, string value)
         {
             values[key] = value;

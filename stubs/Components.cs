@@ -2,9 +2,9 @@
 // scripts and the start call. What a player would see or hear is printed.
 namespace UnityEngine
 {
+    /// <summary>An orthographic camera over one fixed portrait screen.</summary>
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5;
 
         /// <summary>The enabled camera of the object tagged MainCamera.</summary>

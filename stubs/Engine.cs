@@ -40,7 +40,6 @@ namespace UnityEngine
         }
 
         public static void Touch(TouchPhase phase, Vector2 position) { Input.touching = true; Input.phase = phase; Input.position = position; }
-        public static void NoTouch() => Input.touching = false;
         public static void Key(KeyCode key) => Input.keysDown.Add(key);
 
         /// <summary>Drops the current scene and builds the one of that index anew.</summary>

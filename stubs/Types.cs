@@ -41,8 +41,6 @@ namespace UnityEngine
             if (distance <= maxDistanceDelta || distance == 0) return target;
             return current + delta * (maxDistanceDelta / distance);
         }
-
-        public override string ToString() => "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")";
     }
 
     public struct Vector3
@@ -53,7 +51,6 @@ namespace UnityEngine
         public Vector3(float x, float y) : this(x, y, 0) { }
 
         public static Vector3 one => new Vector3(1, 1, 1);
-        public static Vector3 zero => new Vector3(0, 0, 0);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -73,8 +70,6 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
-
-        public override string ToString() => "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
     }
 
     public struct Quaternion
@@ -109,7 +104,6 @@ namespace UnityEngine
         /// <summary>The fixed frame step of the start: sixty frames a second.</summary>
         public static float deltaTime => 1f / 60f;
         public static float fixedDeltaTime => 0.02f;
-        public static float time => (float)Engine.time;
     }
 
     public static class Random
