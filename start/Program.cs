@@ -117,16 +117,17 @@ namespace Host
         static void Look()
         {
             var camera = Camera.main;
-            var seen = Engine.Objects
-                .Where(o => o.activeInHierarchy && o.GetComponent<SpriteRenderer>() != null && o.GetComponent<SpriteRenderer>().sprite != null)
-                .Select(o => (o, p: camera.WorldToScreenPoint(o.transform.position)))
+            var seen = Engine.Objects.Where(o => o.activeInHierarchy)
+                .Select(o => o.GetComponent<SpriteRenderer>())
+                .Where(r => r != null && r.sprite != null)
+                .Select(r => (r, p: camera.WorldToScreenPoint(r.transform.position)))
                 .Where(s => s.p.x >= 0 && s.p.x <= Screen.width && s.p.y >= 0 && s.p.y <= Screen.height)
                 .OrderBy(s => Math.Round(s.p.y)).ThenBy(s => s.p.x);
-            foreach (var (o, p) in seen)
+            foreach (var (r, p) in seen)
             {
-                var c = o.GetComponent<SpriteRenderer>().color;
+                var c = r.color;
                 Engine.Print(string.Format(CultureInfo.InvariantCulture, "look {0} {1:0} {2:0} {3:0.00},{4:0.00},{5:0.00},{6:0.00}",
-                    o.name, p.x, p.y, c.r, c.g, c.b, c.a));
+                    r.name, p.x, p.y, c.r, c.g, c.b, c.a));
             }
             Engine.Print("look end");
         }

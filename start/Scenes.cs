@@ -55,12 +55,7 @@ namespace Host
             return go;
         }
 
-        static Text TextObj(string name, Transform parent, string value = "")
-        {
-            var text = Obj(name, parent).AddComponent<Text>();
-            text.text = value;
-            return text;
-        }
+        static Text TextObj(string name, Transform parent) => Obj(name, parent).AddComponent<Text>();
 
         static Transform Canvas() => Obj("Canvas").AddComponent<Canvas>().transform;
 

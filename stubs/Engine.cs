@@ -60,7 +60,7 @@ namespace UnityEngine
             loading = true;
             foreach (var go in objects.ToArray())
                 foreach (var c in go.components.ToArray())
-                    if (c is Behaviour b && b.live) { b.live = false; Send(b, "OnDisable"); }
+                    if (c is Behaviour b) Disable(b);
             objects.Clear();
             routines.Clear();
             invocations.Clear();
@@ -119,9 +119,16 @@ namespace UnityEngine
                     if (active && !b.awoken) { b.awoken = true; Send(b, "Awake"); }
                     bool should = active && b.enabled && go.activeInHierarchy;
                     if (should && !b.live) { b.live = true; Send(b, "OnEnable"); }
-                    else if (!should && b.live) { b.live = false; Send(b, "OnDisable"); }
+                    else if (!should) Disable(b);
                 }
             }
+        }
+
+        static void Disable(Behaviour b)
+        {
+            if (!b.live) return;
+            b.live = false;
+            Send(b, "OnDisable");
         }
 
         internal static void Register(GameObject go)
@@ -145,7 +152,7 @@ namespace UnityEngine
             else if (obj is Component c && !(c is Transform))
             {
                 c.destroyed = true;
-                if (c is Behaviour b && b.live) { b.live = false; Send(b, "OnDisable"); }
+                if (c is Behaviour b) Disable(b);
                 c.gameObject.components.Remove(c);
             }
         }
@@ -179,13 +186,8 @@ namespace UnityEngine
             catch (TargetInvocationException ex) { Error(ex.InnerException); }
         }
 
-        public static void Error(Exception ex) => Print("error " + ex.GetType().Name + ": " + ex.Message + " " + FirstFrame(ex));
-
-        static string FirstFrame(Exception ex)
-        {
-            var lines = (ex.StackTrace ?? "").Split('\n');
-            return lines.Length > 0 ? lines[0].Trim() : "";
-        }
+        public static void Error(Exception ex) =>
+            Print("error " + ex.GetType().Name + ": " + ex.Message + " " + (ex.StackTrace ?? "").Split('\n')[0].Trim());
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float delay) =>
             invocations.Add(new Invocation { owner = owner, method = method, at = time + delay });
