@@ -82,6 +82,8 @@ namespace Tests
             return null;
         }
 
+        public static Seen LowestWhite(Session s) => s.Look().OrderBy(t => t.Y).First(t => t.Name == "White");
+
         /// <summary>Plays the next black tile; returns what it printed.</summary>
         public static string PlayNext(Session s)
         {

@@ -74,7 +74,7 @@ namespace Tests
             {
                 s.Do("wait 2.1");
                 for (int i = 0; i < 4; i++) Player.PlayNext(s);
-                var white = s.Look().Find(t => t.Name == "White");
+                var white = Player.LowestWhite(s);
                 var printed = s.Do($"tap {white.X} {white.Y}", "wait 2.1");
                 Assert.Contains("text LevelNumText: 3", printed);
                 Assert.Contains("fill XPFillImage: 0.01", printed);

@@ -52,7 +52,7 @@ namespace Tests
             s.Do("wait 2.1");
             Player.PlayNext(s);
             Player.PlayNext(s);
-            var white = s.Look().OrderBy(t => t.Y).First(t => t.Name == "White");
+            var white = Player.LowestWhite(s);
             var printed = s.Do($"tap {white.X} {white.Y}");
             Assert.Contains("sound WrongTap", printed);
             Assert.Contains("leaderboard score 2", printed);
@@ -79,7 +79,7 @@ namespace Tests
             var panned = s.Look().Where(t => t.Name == missed.Name && t.X == missed.X && t.Untapped).OrderBy(t => t.Y).First();
             Assert.InRange(panned.Y, 620, 660);
         }
-    
+
         [Fact]
         public void BigTileHeldInTurnScoresEachSegmentAndTheNextBigTileStaysInTurn()
         {
@@ -185,13 +185,13 @@ namespace Tests
             s.Do("wait 2.1");
             Player.PlayNext(s);
             Player.PlayNext(s);
-            var white = s.Look().OrderBy(t => t.Y).First(t => t.Name == "White");
+            var white = Player.LowestWhite(s);
             s.Do($"tap {white.X} {white.Y}", "wait 2.1");
             var printed = s.Do("click GameManager ShareButton");
             Assert.Contains("intent action android.intent.action.SEND", printed);
             Assert.Contains("scored just 2 ", printed);
         }
-    
+
         [Fact]
         public void OldBlocksAreRecycledOnTopAndPlayGoesOnPastTheFirstBatch()
         {
