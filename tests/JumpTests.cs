@@ -59,6 +59,20 @@ namespace Tests
         }
 
         [Fact]
+        public void QuickTapsQueueOneJumpAndOneSpeedRiseEachAndATapPastTheSpawnedLedgesIsIgnored()
+        {
+            using var s = new Session("jump");
+            s.Do("wait 0.1");
+            var sides = LedgeSpawner.instance.ledgePos.ToArray();
+            var printed = s.Do(sides.Select(side => side == 0 ? "tap 100 600" : "tap 620 600").Append("tap 100 600").ToArray());
+            printed += s.Do("wait 2");
+            Assert.Contains($"text ScoreText: {sides.Length}", printed);
+            Assert.DoesNotContain("WrongTap", printed);
+            var camera = UnityEngine.Camera.main.GetComponent<PianoJumpGame.CameraFollow>();
+            Assert.Equal(1 + sides.Length * 0.04f, camera.cameraSpeed, 3);
+        }
+
+        [Fact]
         public void WrongSideOrBeingOutrunDropsTheBallAndShowsScoreAndBest()
         {
             using (var s = new Session("jump"))
@@ -74,6 +88,13 @@ namespace Tests
                 Assert.Contains("hidden GameplayPanel", printed);
                 Assert.Contains("shown GameOverPanel", printed);
                 Assert.Contains("text GoHighScoreText: 1", printed);
+            }
+            using (var s = new Session("jump"))
+            {
+                s.Do("wait 0.1");
+                var start = Ball(s);
+                s.Do(Taps(s, 1).Concat(Taps(s, 1, correct: false)).Append("wait 0.1").ToArray());
+                Assert.True(Ball(s).Y < start.Y, "a wrong tap mid-jump drops the ball from where it is");
             }
             using (var s = new Session("jump", prefs: "{\"Highscore\":\"7\"}"))
             {

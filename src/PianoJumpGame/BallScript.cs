@@ -41,7 +41,8 @@ namespace PianoJumpGame
             if (GameManager.instance.isGameOver)
                 return;
 
-            if (Input.GetMouseButtonDown(0))
+            // A tap past the ledges spawned so far has no ledge to check and is ignored.
+            if (Input.GetMouseButtonDown(0) && inputList.Count < LedgeSpawner.instance.ledgePos.Count)
             {
                 float xPos = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
 
@@ -89,7 +90,7 @@ namespace PianoJumpGame
 
         /// <summary>
         /// Starts the camera on the first correct tap and speeds up both camera and ball on each
-        /// jump.
+        /// jump: a tap made mid-jump only queues, and the speed rises when FinishedJumping starts it.
         /// </summary>
         private void JumpNow()
         {
@@ -98,7 +99,8 @@ namespace PianoJumpGame
                 Camera.main.GetComponent<CameraFollow>().isCameraMoving = true;
             }
 
-            Camera.main.GetComponent<CameraFollow>().IncreaseSpeed();
+            if (!moving)
+                Camera.main.GetComponent<CameraFollow>().IncreaseSpeed();
 
             float xPos = 0f;
             // The target side comes from the oldest queued tap, because FinishedJumping removes
@@ -140,6 +142,9 @@ namespace PianoJumpGame
 
                     yield return null;
                 }
+                // A game over mid-jump leaves the ball to fall from where it is.
+                if (GameManager.instance.isGameOver)
+                    yield break;
                 transform.position = targetPos;
 
                 FinishedJumping(targetPos);
