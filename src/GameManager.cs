@@ -224,10 +224,10 @@ public class GameManager : MonoBehaviour
 					}
 				}
 			}
-			// The right mouse button in the editor stands in for a second finger but reads
-			// Input.GetTouch(1).
+			// The right mouse button in the editor stands in for a second finger, at the mouse's
+			// position.
 			if (Input.GetMouseButtonDown (1) && !isLoading) {
-					Vector2 tempCameraPos = Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position);
+					Vector2 tempCameraPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 					RaycastHit2D hitInfo = Physics2D.Raycast (tempCameraPos, Vector2.zero);
 					if (hitInfo.collider != null) {
 						TileScript tmpTileScript = hitInfo.collider.GetComponent<TileScript> ();

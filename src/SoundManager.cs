@@ -57,8 +57,8 @@ public class SoundManager : MonoBehaviour
     /// </summary>
     public List<AudioClip> AllTones;
     /// <summary>
-    /// OnEnable appends to this list, so any entries already saved in the inspector come first and
-    /// push the built-in tracks to higher indexes.
+    /// OnEnable refills this list with the built-in tracks, so entries saved in the inspector are
+    /// replaced and the tracks keep their indexes.
     /// </summary>
     public List<musicsClass> musicNotes;
     /// <summary>
@@ -77,7 +77,7 @@ public class SoundManager : MonoBehaviour
    "#d2","g2","#a1","#c2","g2","f2","g2","g2","#d2",
    "#d2","g2","#g1","b1","g2","f2","#g1","b1","g2","g1","#a1","#d2",
    "g2","#a1","g2","f2","#d2","g2","#d2","#a2","g2","#a2",
-   "c2","#a2","g2","#a1","#d2","g2","#g1","d2","f2g1","#a1","#d2","#d2","g2",
+   "c2","#a2","g2","#a1","#d2","g2","#g1","d2","f2","g1","#a1","#d2","#d2","g2",
    "#a1","#c2","g2","f2","#d2","g1","#a1","g2","#d2","#g1","b1","g2","g2","f2","#g1","#d2",
    "g2","f2","g2","#a1","#a1","g2","f2","#a2","#a2","f2","#g2","#d2","#g2","#g1","c2","g2","f2"};
 
@@ -104,7 +104,7 @@ public class SoundManager : MonoBehaviour
     "#c1","f1","#g1","f1","#c1","#g","f","#g","f","#c","#G-1",
     "#c","#G-1","#D-1","#A-1","#d","g","#a","#d1","g1",
     "#d1","#a","g","#d","#A-1","#D-1","#A-1","#d","g","#d","#A-1","#G-1","#d","#f","#a","c1","#f1","#F-1",
-    "#c","#f","#a","#c1","#f1","F-1","cf",
+    "#c","#f","#a","#c1","#f1","F-1","c","f",
     "#g","c1","f1","#G-1","#d","#f","#a","c1","#f1","#F-1","#c",
     "#f","#a","#c1","#f1",
     "F-1","c","f","#g","c1","f1","#D-1","#A-1","#d","#f","#a","#d1","#f","f",
@@ -119,7 +119,7 @@ public class SoundManager : MonoBehaviour
     "#d3","#g2","#a2","#d3","#d2","#g2","#g2","#a2","c3","#c3","#c2",
     "#c3","#d3","#c3","f2","c3","#a2","#d2","#g2","#a2","#d2","#a2",
     "c3","c3","#g2","#a2","c3","#d2","#a2","#d3","g2","#d3","#d3","f3",
-    "g3","#g2","g3","#g3","c3","#g3","#a3","c4","#a3","#g3",",","#d2",
+    "g3","#g2","g3","#g3","c3","#g3","#a3","c4","#a3","#g3","#d2",
     "#g2","#a2","#g","#d1","#a1","#d1","#g1","#g2","#a2","c3","c1","g1","#d2",
     "g1","c2","#d3","f3","g3","f","c1","f1","c1","#g1","#d2",
     "#d1","c2","g2","c2","c3","#c","#g","#d1","#g","#c2","c1",
@@ -206,7 +206,7 @@ public class SoundManager : MonoBehaviour
     string[] music7Notes = {"#c2","#g2","f2","#d2",
         "f2","#a1","f2","#d2","#g2","f2","#d2","#c2","c2",
         "#c2","c2","#g1","f1",
-        "#g1","#g1","TU","#c2","#d2","#g2","f2","#d2",
+        "#g1","#g1","T","U","#c2","#d2","#g2","f2","#d2",
         "f2","#a1","#c2","c2","#c2","c2","#g1",
         "#d2","f1","#g1","#c2",
         "#g1","#c2","c2","#g1","#d1","f1",
@@ -226,7 +226,7 @@ public class SoundManager : MonoBehaviour
     string[] music8Notes = {"a1","#c2","a2",
     "b1","#c2","a1","e2","a2","b1","e2","a1","#c2","a2",
     "b1","#c2","a1","e2","a2","b1","e2","A-1","e","b","e1",
-    "a1","#c1","e",",A-1","#c1","e","#f","e","#c1","A-1",
+    "a1","#c1","e","A-1","#c1","e","#f","e","#c1","A-1",
     "#c1","e","#f","e","#c1","e2","#f2","e2","#c3"};
 
 
@@ -242,7 +242,7 @@ public class SoundManager : MonoBehaviour
     "d2","b1","d2","#c2","#c2","b1","d2","d2","#c2",
     "b1","g1","b1","#c2","d2","b1","d2","#c2",
     "#c2","b1","a1","a1","g1","a1",
-    ",D-1","A-1","d","A-1","d","A-1","d","U","d","a","D-1","A-1","d","A-1","d","A-1","d",
+    "D-1","A-1","d","A-1","d","A-1","d","U","d","a","D-1","A-1","d","A-1","d","A-1","d",
     "U","d","#g","D-1","G-1","d","G-1","d","G-1","d","U","d","g","a","D-1","G-1","d",
     "G-1","d","G-1","d","U","d","g","a",
     "#F-1","#c","#f","#c","#f","#c","#f","U","#f","b","d1",
@@ -267,7 +267,7 @@ public class SoundManager : MonoBehaviour
     "c2","#d2","#f2","#a2","#a1","#f2","U","#a1","#c2",
     "#f1","#a1","f1","#c2","U",
     "b1","#g1","#c1","#f1","T","b",
-    "f1","#a1","U","#c","#f","#a","#c1","#f1",",#f","#a","#c1","#f","#a","#c1","#f","#a",
+    "f1","#a1","U","#c","#f","#a","#c1","#f1","#f","#a","#c1","#f","#a","#c1","#f","#a",
     "#c1","#f","#a","#c1","#c","#g","b","#c","#g","b","#f","#a",
     "#c1","#f","#a","#c1","B-1","#f","#c1","#d1","#f1",
     "#f","#F-1","#c","#g","#a","#c1",
@@ -398,7 +398,7 @@ public class SoundManager : MonoBehaviour
     "c3","#c3","#d3","#c3",
     "f2","#a1",
     "#d2","#f2",
-    "f2f1","#c2",
+    "f2","f1","#c2",
     "f1","#f1","#a1","#g1","#a1","c2","#g1","c2","#f2","f2","#g1","c2",
     "#g2",
     "#d2",
@@ -448,7 +448,7 @@ public class SoundManager : MonoBehaviour
     "A-1","e","a","A-1","e","a","A-1","e","a","b","c1","b","c1",
     "e1","F-1","c","a","F-1","c","a","F-1","c","f","g","a","c1","f1",
     "d","a","d1","d","a","d1","d","a","d1","e1","f1","d1","a",
-    "fe","#g","a","b","c1","b","c1","d1","e1","#d1","e1","f1","e1","d1","b","#g",
+    "f","e","#g","a","b","c1","b","c1","d1","e1","#d1","e1","f1","e1","d1","b","#g",
     "A-1","e","a","A-1","e","a","A-1","e","a","b","c1","b","c1","e1",
     "F-1","c","a","F-1","c","a","F-1","c","f","g","a","c1","f1"
 
@@ -496,7 +496,7 @@ public class SoundManager : MonoBehaviour
 
 
     "#A-1","c","A-1","c","#A-1",
-    "fc", "f"
+    "f","c", "f"
     };
 
 
@@ -582,11 +582,11 @@ public class SoundManager : MonoBehaviour
     "#c1","a1","e1","a1","a1","a1","b1","#c2","a1","#c2","b1",
     "e1","a1","a1","b1","#c2","a1","#g1","e1","a1","a1",
     "b1","#c2","d2","#c1","#c2","b1","a1","#g1","e1","#f1","#g1",
-    "a1","#c1","e1","a1,","#c1","e1",",a","a","b","a","a","e","b","d","#c","e","a","#g","a",
+    "a1","#c1","e1","a1","#c1","e1","a","a","b","a","a","e","b","d","#c","e","a","#g","a",
     "d","#f","a","e","b","#g","a","b","a","a","A-1","e","a","#c","e",
     "a","A-1","e","a","#c","e","b","A-1","#f","a","#c","#f","a","A-1","e","a","#c","e","a",
     "d","#f","a","A-1","#f","a","e","a",
-    "A-1","e","ae","#g","b","B-1","#g","b",
+    "A-1","e","a","e","#g","b","B-1","#g","b",
     "A-1","e","a","a"
     };
 
@@ -621,7 +621,7 @@ public class SoundManager : MonoBehaviour
     "f2","f2","f2","#d2","f2","#f2","#f2","#f2",
     "f2","#d2",
     "#a2","f2","#d2", "#c2",
-    ",T","#d","#a","f1","#f1","#a1","#c2",
+    "T","#d","#a","f1","#f1","#a1","#c2",
     "T","#c","#g","#c1","f1","#g1","#c2","c","g","#a","#d1","#a1","#a","#d1","g1",
     "f","c1","f1","a1","#d","#d1","#f1","#a","#d1","#f1","#d","#d1","#f1",
     "#a","#d1","#f1","#c","#c1","f1","#a","#c1","f1","#c","#c1","f1","#a","#c1","f1","c","c1","#d1",
@@ -647,11 +647,11 @@ public class SoundManager : MonoBehaviour
     "b2","#c3","d3","e3","d3",
     "#c3","#g2","b2",
     "b2","#c3",
-    "#g2","b2","a","#c1","#f1","a","#c1","e1","#f","a","#f1","#g","#c1","f1a",
-    "#c1","#f1","a","#c1","e1a","#c1","#f1","#g","#c1","e1",
+    "#g2","b2","a","#c1","#f1","a","#c1","e1","#f","a","#f1","#g","#c1","f1","a",
+    "#c1","#f1","a","#c1","e1","a","#c1","#f1","#g","#c1","e1",
     "#f1","#c2","#c2",
     "b1",
-    "a1","#f","#c1","#f1","a","#c1","#f1","a","#c1","e1","#f","a","#f1","#g","#c1","f1a",
+    "a1","#f","#c1","#f1","a","#c1","#f1","a","#c1","e1","#f","a","#f1","#g","#c1","f1","a",
     "#c1","#f1","a","#c1","e1","a","#c1","#f1","#g","#c1","e1",
     "#f1","a1","#c2","#f2","a","a1","#c2",
     "a1","#c2","e","a1","#c2","e","#g1","b1","#g1","b1","#g","#g1","b1"
@@ -659,9 +659,9 @@ public class SoundManager : MonoBehaviour
 
     string[] music24Notes = {"#g1",
     "#a1","#G-1","#d","#g","c1","#g","#d","#c","f","#g","#c1","#g","f","#G-1","#d","#g","c1","#g","#d",
-    "#G-1","#d","#g","c1","#g","#d","#G-1","#d","#g","c1","#g","#d","#G-1","#d","#gc1","#g","#d","#d","g","#a","#d1","#a","g","#d",
+    "#G-1","#d","#g","c1","#g","#d","#G-1","#d","#g","c1","#g","#d","#G-1","#d","#g","c1","#g","#d","#d","g","#a","#d1","#a","g","#d",
     "g","#a","#d1","#a","g","#G-1","#d","#g","c1","#g","#d","#c","f","#g","#c1","#g","f","#G-1","#d","#g","c1","#g","#d",
-    "#G-1","#d","#gc1","#g","#d","#G-1","#d","#g","c1","#g","#d","#d","g","#a","#d1","#a","g",
+    "#G-1","#d","#g","c1","#g","#d","#G-1","#d","#g","c1","#g","#d","#d","g","#a","#d1","#a","g",
     "#g1","#d1","c1","#g","#d","c","#G-2","#G-1","#g1","c2","#a1","#g1","#a1","#g1","f1","#d1","#g1","c2","#d2","#g2",
     "c3","#d3","#g1","#a1","#g1","c2","c2","c2","#d2","#d2","c2","#a1","#d2","g2","#a2","#d3","g3","#a3",
     "#g1","#a1","#g1","c2","#a1","#g1","#a1","#g1","f1","#d1","#g1","c2","#d2","#g2","c3","#d3",
@@ -679,7 +679,7 @@ public class SoundManager : MonoBehaviour
     "d2","c2","b1","a1","#f2","g2","#f2","g2","a2","a2","#f2","a2","#f2","g2","a2","b2","a2","g2","a2","b2","a2","g2",
     "d2","e2","d2","c2","b1","d2","g2","d2","g2","b2","d2","b1","d2","b1","c2","e2","a2","e2","a2","c3",
     "e2","c2","e2","c2","b1","d2","b1","d2","g2","a1","d2","a1","d2","#f2","g2","#f2","e2","d2","c2",
-    "b1","a1","g1","d2","c2",",","g","b","d1","d","#f","a",
+    "b1","a1","g1","d2","c2","g","b","d1","d","#f","a",
     "d","#f","a","g","b","d1","g","b","d1","g","b","d1","g","b","d1","c","e","a","d","g","b",
     "d","#f","a","g","g","d1","g","b","g","b","d1","g","b","d1","g","b","d1","g","b","d1","a",
     "c1","d1","a","c1","d1","a","c1","d1","a","c1","d1","#f","a","d1","#f","a","d1","d","a","d1","d",
@@ -693,8 +693,8 @@ public class SoundManager : MonoBehaviour
 
 
     /// <summary>
-    /// Runs on every enable, not only once. Each run appends twenty more tracks to musicNotes. If
-    /// the list started empty, indexes 0 to 19 still point to the first set.
+    /// Runs on every enable, not only once. Each run refills musicNotes with the twenty tracks, so
+    /// indexes 0 to 19 always point to them.
     /// </summary>
     void OnEnable()
     {
@@ -704,9 +704,10 @@ public class SoundManager : MonoBehaviour
         // Must be fetched before any Play call, because PlayNextNote and PlayThisSound use it
         // without a null check.
         audio = GetComponent<AudioSource>();
+        musicNotes.Clear();
 
-        // The call order fixes the track indexes. With an empty list this first call becomes index
-        // 0, the next index 1, and so on up to index 19. Reordering these calls renumbers the
+        // The call order fixes the track indexes. This first call becomes index 0, the next index
+        // 1, and so on up to index 19. Reordering these calls renumbers the
         // tracks that ChooseTrack selects.
         AddMusicTracks(music1Notes);
         AddMusicTracks(music2Notes);
@@ -772,8 +773,8 @@ public class SoundManager : MonoBehaviour
 
 
     /// <summary>
-    /// Plays one note per call and advances. The last note of each track is never played. The wrap
-    /// check below resets the index once it reaches Count - 1.
+    /// Plays one note per call and advances. The wrap check below starts the track again after its
+    /// last note.
     /// </summary>
     public void PlayNextNote()
     {
@@ -782,10 +783,10 @@ public class SoundManager : MonoBehaviour
         if (Preference.MusicStatus == 1)
             return;
 
-        // The position wraps at Count - 1, not at Count. With 5 notes the sequence is 0, 1, 2, 3,
-        // then 0 again. With 1 note it always plays index 0. With 0 notes the bound is -1, the
-        // index resets to 0, and the lookup below throws.
-        if (currentToneNumber >= musicNotes[currentMusicNumber].notes.Count - 1)
+        // The position wraps at Count. With 5 notes the sequence is 0, 1, 2, 3, 4, then 0 again.
+        // With 1 note it always plays index 0. With 0 notes the index resets to 0, and the lookup
+        // below throws.
+        if (currentToneNumber >= musicNotes[currentMusicNumber].notes.Count)
         {
             currentToneNumber = 0;
         }
