@@ -11,7 +11,7 @@ public class CameraFollow : MonoBehaviour
 
     private void Update()
     {
-        if (GameManager.intance.isGameOver)
+        if (GameManager.instance.isGameOver)
             return;
 
         if (isCameraMoving)

@@ -8,7 +8,7 @@ public class GameManager : MonoBehaviour
 	public static event increaseNumber OnIncrement; 
 	
 	#region SINGLETON PATTERN
-	public static GameManager intance = null;
+	public static GameManager instance = null;
 	#endregion
 
 	public GameObject GameplayPanel, GameOverPanel;
@@ -93,7 +93,7 @@ public class GameManager : MonoBehaviour
 	/// isLoading until DisableLoading runs two seconds later.
 	/// </summary>
 	void OnEnable(){
-		intance = this;
+		instance = this;
 		isLoading = true;
 		isFirstTap = true;
 		isGameplay = false;

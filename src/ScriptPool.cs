@@ -126,7 +126,7 @@ public class ScriptPool : MonoBehaviour
     [ContextMenu("OOOO")]
     public void GetCountOfBlackPool()
     {
-        GameManager.intance.ReloadButton();
+        GameManager.instance.ReloadButton();
     }
 
     public void IncreaseDistance()

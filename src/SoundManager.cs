@@ -749,8 +749,7 @@ public class SoundManager : MonoBehaviour
         // Switching tracks always starts from the first note, even if the same track is picked
         // again.
         currentToneNumber = 0;
-        // The name is used exactly as it is declared on GameManager.
-        GameManager.intance.StartGame();
+        GameManager.instance.StartGame();
     }
 
     /// <summary>

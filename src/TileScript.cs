@@ -48,7 +48,7 @@ public class TileScript : MonoBehaviour
     /// </summary>
     private void MoveUpOneNumber()
     {
-        if (isBlack && !killed && nextScoreNumber > GameManager.intance.CurrentScore)
+        if (isBlack && !killed && nextScoreNumber > GameManager.instance.CurrentScore)
         {
             nextScoreNumber++;
         }
@@ -59,13 +59,13 @@ public class TileScript : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        if (!isBlack || killed || GameManager.intance.isGameOver)
+        if (!isBlack || killed || GameManager.instance.isGameOver)
             return;
 
         float screenBottom = Camera.main.transform.position.y - Camera.main.orthographicSize;
         if (transform.position.y + transform.lossyScale.y / 2 < screenBottom)
         {
-            GameManager.intance.GameOver(gameObject);
+            GameManager.instance.GameOver(gameObject);
         }
     }
 
@@ -73,7 +73,7 @@ public class TileScript : MonoBehaviour
     {
         killed = true;
         GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1);
-        GameManager.intance.AddScore(transform);
+        GameManager.instance.AddScore(transform);
         ScriptPool.instance.Kill();
     }
 
@@ -86,7 +86,7 @@ public class TileScript : MonoBehaviour
     public void ClickOnCollectible()
     {
         killed = true;
-        GetComponent<SpriteRenderer>().sprite = GameManager.intance.normalSprite;
+        GetComponent<SpriteRenderer>().sprite = GameManager.instance.normalSprite;
     }
 
     public void BigTileRightTap()
@@ -102,12 +102,12 @@ public class TileScript : MonoBehaviour
     public void BigTileKill()
     {
         killed = true;
-        GameManager.intance.bigTileTapObject.SetActive(false);
+        GameManager.instance.bigTileTapObject.SetActive(false);
     }
 
     private void EndRun()
     {
         SoundManager.instance.PlayThisSound(SoundManager.instance.wrongTap);
-        GameManager.intance.GameOver();
+        GameManager.instance.GameOver();
     }
 }
