@@ -13,7 +13,7 @@ public class PooledObjects
 
 /// <summary>
 /// Tile pool. Spawn picks a random free tile and stacks it at lastYPos inside tilesParent, and
-/// ActualyKill returns the oldest tiles.
+/// ActuallyKill returns the oldest tiles.
 /// </summary>
 public class ScriptPool : MonoBehaviour
 {
@@ -43,7 +43,7 @@ public class ScriptPool : MonoBehaviour
 
     int killCount = 0;
     int killCountLimit = 400;
-    int tmpspawnCounter = 10;
+    int recycleBatchSize = 10;
 
     /// <summary>
     /// Resets the spawn state before SetupPool. tempPool and blackPool must exist before Spawn adds
@@ -88,10 +88,9 @@ public class ScriptPool : MonoBehaviour
     public void Spawn()
     {
         int randomIndexNumber = Random.Range(0, universalPool.Count);
-        objToActivate = universalPool[randomIndexNumber].gameObject;
+        objToActivate = universalPool[randomIndexNumber];
         objToActivate.transform.parent = tilesParent;
         objToActivate.SetActive(true);
-        float xPos = 0f;
         tempPool.Add(objToActivate);
         universalPool.RemoveAt(randomIndexNumber);
         SetNextNumber(objToActivate);
@@ -124,7 +123,7 @@ public class ScriptPool : MonoBehaviour
     }
 
     [ContextMenu("OOOO")]
-    public void GetCountOfBlackPool()
+    public void ReloadFromContextMenu()
     {
         GameManager.instance.ReloadButton();
     }
@@ -143,7 +142,7 @@ public class ScriptPool : MonoBehaviour
     {
         if (killCount > killCountLimit)
         {
-            ActualyKill();
+            ActuallyKill();
             killCount = 0;
         }
         else
@@ -152,18 +151,18 @@ public class ScriptPool : MonoBehaviour
         }
     }
 
-    void ActualyKill()
+    void ActuallyKill()
     {
         // Each tile returned is replaced by one TS.SpawnTile call, so the number of live tiles
         // stays the same.
-        for (int i = 0; i < tmpspawnCounter; i++)
+        for (int i = 0; i < recycleBatchSize; i++)
         {
             universalPool.Add(tempPool[0]);
-            tempPool[0].gameObject.SetActive(false);
+            tempPool[0].SetActive(false);
             tempPool.RemoveAt(0);
             TS.SpawnTile();
         }
-        tmpspawnCounter = 2;
+        recycleBatchSize = 2;
         killCountLimit = 7;
     }
 }

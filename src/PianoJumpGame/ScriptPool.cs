@@ -59,7 +59,7 @@ namespace PianoJumpGame
         /// </summary>
         public GameObject Spawn(Vector3 pos)
         {
-            objToActivate = universalPool[0].gameObject;
+            objToActivate = universalPool[0];
             objToActivate.transform.parent = null;
             objToActivate.SetActive(true);
             objToActivate.transform.position = pos;
