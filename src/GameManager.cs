@@ -144,7 +144,7 @@ public class GameManager : MonoBehaviour
 
 	#region COLLECTIBLE TILE
 	public void CollectTheCollectible(GameObject tmpObject){
-		GameObject tmpParticle = Instantiate (collectibleParticle, tmpObject.transform.position, Quaternion.identity) as GameObject;
+		GameObject tmpParticle = Instantiate (collectibleParticle, tmpObject.transform.position, Quaternion.identity);
 		StartCoroutine (MoveToCollectibleCounter (tmpParticle));
 		PlayerData.instance.AddMusicCollectible ();
 	}
@@ -248,10 +248,9 @@ public class GameManager : MonoBehaviour
 				}
 		
 			if (Input.GetMouseButton (0) && !isLoading) {
-				Vector2 _wp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				Vector2 _tp = _wp; 
+				Vector2 worldPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				
-				RaycastHit2D hitInfo = Physics2D.Raycast (_tp, Vector2.zero);
+				RaycastHit2D hitInfo = Physics2D.Raycast (worldPos, Vector2.zero);
 				
 				if (hitInfo.collider != null) {
 					currentHitObject = hitInfo.collider.transform;
@@ -288,9 +287,9 @@ public class GameManager : MonoBehaviour
 							// The marker only moves upward. lastTapYPos starts at -10 and is reset
 							// to -10 on release, so the first hold of each big tile is expected to
 							// begin above that height.
-							if(_wp.y >= lastTapYPos){
-								bigTileTapObject.transform.position = new Vector2 (hitInfo.collider.transform.position.x, _wp.y);
-								lastTapYPos = _wp.y;
+							if(worldPos.y >= lastTapYPos){
+								bigTileTapObject.transform.position = new Vector2 (hitInfo.collider.transform.position.x, worldPos.y);
+								lastTapYPos = worldPos.y;
 							}
 						} else {
 							bigTileTapObject.SetActive (false);
@@ -353,10 +352,9 @@ public class GameManager : MonoBehaviour
 				}
 			}
 			if (Input.GetMouseButton (0) && canTouch && !isLoading) {
-				Vector2 _wp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				Vector2 _tp = _wp; 
+				Vector2 worldPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				
-				RaycastHit2D hitInfo = Physics2D.Raycast (_tp, Vector2.zero);
+				RaycastHit2D hitInfo = Physics2D.Raycast (worldPos, Vector2.zero);
 				if (hitInfo.collider != null) {
 					currentHitObject = hitInfo.collider.transform;
 					int tmpCurrentHoldIndexObject = hitInfo.collider.transform.GetSiblingIndex ();
@@ -387,9 +385,9 @@ public class GameManager : MonoBehaviour
 						
 						if (tmpCurrentHoldIndexObject < tmpTileScriptClass.transform.childCount - 1) {
 							bigTileTapObject.SetActive(true);
-							if(_wp.y >= lastTapYPos){
-								bigTileTapObject.transform.position = new Vector2 (hitInfo.collider.transform.position.x, _wp.y);
-								lastTapYPos = _wp.y;
+							if(worldPos.y >= lastTapYPos){
+								bigTileTapObject.transform.position = new Vector2 (hitInfo.collider.transform.position.x, worldPos.y);
+								lastTapYPos = worldPos.y;
 							}
 						} else {
 							bigTileTapObject.SetActive (false);
