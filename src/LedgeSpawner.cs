@@ -35,20 +35,20 @@ public class LedgeSpawner : MonoBehaviour
 
     public void SpawnLedge()
     {
-        int randomInt = sides[Random.Range(0, sides.Length)];
+        int side = sides[Random.Range(0, sides.Length)];
         // The ledge at y 0 is the starting ledge. It is always on the left and is never added to
         // ledgePos.
         if (lastYPos == 0)
         {
-            randomInt = 0;
+            side = 0;
         }
         else
         {
-            ledgePos.Add(randomInt);
+            ledgePos.Add(side);
         }
 
         float xPos = 0f;
-        if (randomInt == 0)
+        if (side == 0)
         {
             xPos = -1.1f;
         }

@@ -73,7 +73,7 @@ public class ScreenShot_Sharing_Manager : MonoBehaviour
                 + "Can you beat my score ?" + System.Environment.NewLine
                 + System.Environment.NewLine
                 + gameURL;
-            intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + finalStringToShare);
+            intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), finalStringToShare);
 
             //set the Subject of sharing
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");

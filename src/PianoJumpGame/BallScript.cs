@@ -138,7 +138,7 @@ namespace PianoJumpGame
                     // Lerp by a fixed fraction slows as the ball nears the target. The loop stops
                     // within 0.1 units and then snaps to targetPos.
                     transform.position = Vector2.Lerp(transform.position,
-                        targetPos, (jumpSpeed) * Time.fixedDeltaTime);
+                        targetPos, jumpSpeed * Time.fixedDeltaTime);
 
                     yield return null;
                 }

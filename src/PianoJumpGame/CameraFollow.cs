@@ -9,8 +9,6 @@ namespace PianoJumpGame
         public float cameraSpeed = 10;
         public bool isCameraMoving;
 
-        private float timer;
-
         private void Start()
         {
         }
@@ -26,9 +24,8 @@ namespace PianoJumpGame
 
             if (isCameraMoving)
             {
-                timer = Time.deltaTime * cameraSpeed;
                 transform.position = new Vector3(transform.position.x,
-                    transform.position.y + (timer), transform.position.z);
+                    transform.position.y + Time.deltaTime * cameraSpeed, transform.position.z);
             }
         }
 
